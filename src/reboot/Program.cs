@@ -18,26 +18,26 @@ namespace reboot
 
             try
             {
-                Process[] ps = Process.GetProcessesByName(args[0].Trim());
-                if (ps.Count() != 0)
+                Process[] processes = Process.GetProcessesByName(args[0].Trim());
+                if (processes.Count() != 0)
                 {
-                    foreach (Process pss in ps)
+                    foreach (Process process in processes)
                     {
                         try
                         {
                             // Each copy gets up to five seconds to close by itself before it is
                             // forced.
-                            if (!pss.WaitForExit(5000))
+                            if (!process.WaitForExit(5000))
                             {
-                                pss.Kill();
-                                pss.WaitForExit(500);
+                                process.Kill();
+                                process.WaitForExit(500);
                             }
                         }
                         catch
                         {
                             // A failure here only skips to a short wait, so the remaining copies
                             // are still handled.
-                            pss.WaitForExit(500);
+                            process.WaitForExit(500);
                         }
                     }
                 }
