@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Linq;
 
 namespace reboot
 {
@@ -19,7 +18,7 @@ namespace reboot
             try
             {
                 Process[] processes = Process.GetProcessesByName(args[0].Trim());
-                if (processes.Count() != 0)
+                if (processes.Length != 0)
                 {
                     foreach (Process process in processes)
                     {
